@@ -1,0 +1,8 @@
+namespace WebAPI
+{
+    public enum EnvironmentType
+    {
+        单机 = 0,
+        网络 = 1
+    }
+}
