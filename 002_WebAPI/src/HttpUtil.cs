@@ -207,7 +207,7 @@ namespace WebAPI
             // separators, in that order. The server has to build the same order to match.
             string signature = oldAppKey + timestamp + nonce + secret;
 
-            System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
+            using System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
             // The text is turned into bytes with the system's default ANSI code page before
             // hashing.
             byte[] sourceByte = System.Text.Encoding.Default.GetBytes(signature);
