@@ -1,9 +1,6 @@
 namespace OESLibrary
 {
     using System;
-    using System.Data.SQLite;
-    using System.Net.Sockets;
-    using System.Runtime.CompilerServices;
 
     public class RegistCode
     {
@@ -22,35 +19,35 @@ namespace OESLibrary
 
         public RegistCode(string cid)
         {
-            DataSetEx queryStr = DbSQL.GetDataSetEx($"select * from t_regcode where c_codeid='{cid?.Replace("'", "''")}'");
-            if (queryStr.RowCount >= 1)
+            DataSetEx queryResult = DbSQL.GetDataSetEx($"select * from t_regcode where c_codeid='{cid?.Replace("'", "''")}'");
+            if (queryResult.RowCount >= 1)
             {
                 this.codeid = cid;
-                this.belong = $"{queryStr[0, "c_belong"]}";
-                this.days = Convert.ToInt32(queryStr[0, "c_days"]);
-                this.devicecode = $"{queryStr[0, "c_devicecode"]}";
-                this.regcodestr = $"{queryStr[0, "c_regcodestr"]}";
-                this.operdate = Convert.ToDateTime(queryStr[0, "c_operdate"]);
-                this.status = (RegCodeStatus) Enum.Parse(typeof(RegCodeStatus), $"{queryStr[0, "c_status"]}");
-                this.type = (RegCodeType) Enum.Parse(typeof(RegCodeType), $"{queryStr[0, "c_type"]}");
+                this.belong = $"{queryResult[0, "c_belong"]}";
+                this.days = Convert.ToInt32(queryResult[0, "c_days"]);
+                this.devicecode = $"{queryResult[0, "c_devicecode"]}";
+                this.regcodestr = $"{queryResult[0, "c_regcodestr"]}";
+                this.operdate = Convert.ToDateTime(queryResult[0, "c_operdate"]);
+                this.status = (RegCodeStatus) Enum.Parse(typeof(RegCodeStatus), $"{queryResult[0, "c_status"]}");
+                this.type = (RegCodeType) Enum.Parse(typeof(RegCodeType), $"{queryResult[0, "c_type"]}");
             }
         }
 
         public static RegistCode GetByteRegCodeByStr(string str)
         {
-            string[] strArray = DbObject.DecryptDES(str, "<DESKEY>").Split(new string[] { "|*|" }, StringSplitOptions.None);
-            return new RegistCode { type = (RegCodeType) Enum.Parse(typeof(RegCodeType), strArray[0]), codeid = strArray[1], days = Convert.ToInt32(strArray[2]), devicecode = strArray[3] };
+            string[] fields = DbObject.DecryptDES(str, "<DESKEY>").Split(new string[] { "|*|" }, StringSplitOptions.None);
+            return new RegistCode { type = (RegCodeType) Enum.Parse(typeof(RegCodeType), fields[0]), codeid = fields[1], days = Convert.ToInt32(fields[2]), devicecode = fields[3] };
         }
 
         public static RegistCode GetRegCodeByKeywordOnline(string key)
         {
-            object[] objArray1 = new object[] { "select * from t_regcode where c_codeid like '%", key.Replace("-", string.Empty).Trim().Replace("'", "''"), "%' or c_devicecode like '%", key.Replace("-", string.Empty).Trim().Replace("'", "''"), "%' or replace(c_regcodestr,'-','') like '%", key.Replace("-", string.Empty).Trim().Replace("'", "''"), "%'" };
-            DataSetEx queryStr = DbSQL.GetDataSetEx(string.Concat(objArray1));
-            if (queryStr.RowCount < 1)
+            object[] sqlParts = new object[] { "select * from t_regcode where c_codeid like '%", key.Replace("-", string.Empty).Trim().Replace("'", "''"), "%' or c_devicecode like '%", key.Replace("-", string.Empty).Trim().Replace("'", "''"), "%' or replace(c_regcodestr,'-','') like '%", key.Replace("-", string.Empty).Trim().Replace("'", "''"), "%'" };
+            DataSetEx queryResult = DbSQL.GetDataSetEx(string.Concat(sqlParts));
+            if (queryResult.RowCount < 1)
             {
                 throw new ApplicationException("没有找到此激活码！");
             }
-            return new RegistCode { codeid = $"{queryStr[0, "c_codeid"]}", belong = $"{queryStr[0, "c_belong"]}", days = Convert.ToInt32(queryStr[0, "c_days"]), devicecode = $"{queryStr[0, "c_devicecode"]}", regcodestr = $"{queryStr[0, "c_regcodestr"]}", operdate = Convert.ToDateTime(queryStr[0, "c_operdate"]), status = (RegCodeStatus) Enum.Parse(typeof(RegCodeStatus), $"{queryStr[0, "c_status"]}"), type = (RegCodeType) Enum.Parse(typeof(RegCodeType), $"{queryStr[0, "c_type"]}") };
+            return new RegistCode { codeid = $"{queryResult[0, "c_codeid"]}", belong = $"{queryResult[0, "c_belong"]}", days = Convert.ToInt32(queryResult[0, "c_days"]), devicecode = $"{queryResult[0, "c_devicecode"]}", regcodestr = $"{queryResult[0, "c_regcodestr"]}", operdate = Convert.ToDateTime(queryResult[0, "c_operdate"]), status = (RegCodeStatus) Enum.Parse(typeof(RegCodeStatus), $"{queryResult[0, "c_status"]}"), type = (RegCodeType) Enum.Parse(typeof(RegCodeType), $"{queryResult[0, "c_type"]}") };
         }
 
         public Operator Belong
