@@ -522,7 +522,7 @@ namespace WebAPI
             Model.ResponseModel result = Helper.JsonDeserializeObject<Model.ResponseModel>(strJson);
             if (result.Status == 0 && result.ErrCode == 0)
             {
-                return (Helper.JsonDeserializeObject<DataSet>(result.Data.ToString()));
+                return Helper.JsonDeserializeObject<DataSet>(result.Data.ToString());
             }
             else
             {
@@ -578,9 +578,9 @@ namespace WebAPI
             dict["QstType"] = QstType.ToString();
             // Every "+" in Text, Options and Tips is replaced with the fullwidth plus, so the
             // stored text holds that character. Answer is sent unchanged.
-            dict["Text"] = Text.Replace("+", "＋"); ;
-            dict["Options"] = Options.Replace("+", "＋"); ;
-            dict["Tips"] = Tips.Replace("+", "＋"); ;
+            dict["Text"] = Text.Replace("+", "＋");
+            dict["Options"] = Options.Replace("+", "＋");
+            dict["Tips"] = Tips.Replace("+", "＋");
             dict["Answer"] = Answer;
             // "#.#" keeps at most one decimal and drops zero digits. For example 2.47 gives "2.5",
             // 3 gives "3", 0.5 gives ".5" and 0 gives an empty string. The decimal separator
