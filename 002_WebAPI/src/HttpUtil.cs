@@ -177,7 +177,7 @@ namespace WebAPI
         {
             // This overload sends no signed headers and no parameter dictionary, so the query must
             // already be inside CtrlAndParas.
-            string result =  HttpUtility.HttpGet(GetAPIHostUrl() + CtrlAndParas, (Encoding)null);
+            string result = HttpUtility.HttpGet(GetAPIHostUrl() + CtrlAndParas, null);
             return result;
         }
 
@@ -189,7 +189,7 @@ namespace WebAPI
         {
             // The timestamp is in seconds since the Unix epoch, UTC. Convert.ToInt64 rounds to the
             // nearest second rather than truncating.
-            TimeSpan ts = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            TimeSpan ts = DateTime.UtcNow - DateTime.UnixEpoch;
             string timestamp = Convert.ToInt64(ts.TotalSeconds).ToString();
 
             byte[] nonceBytes = new byte[4];
@@ -199,16 +199,16 @@ namespace WebAPI
             }
             // The unsigned value mod 10000 lies in 0..9999, and adding 1000 gives 1000..10999, so
             // the nonce has 4 or 5 digits.
-            string nonce = ((int)(BitConverter.ToUInt32(nonceBytes, 0) % 10000) + 1000).ToString(); // 随机数
+            string nonce = (BitConverter.ToUInt32(nonceBytes, 0) % 10000 + 1000).ToString(); // 随机数
 
-            string oldAppKey = "YOUR_APP_KEY";
+            string appKey = "YOUR_APP_KEY";
             string secret = "YOUR_APP_SECRET";
             // The signed string is the app key, timestamp, nonce and secret joined with no
             // separators, in that order. The server has to build the same order to match.
-            string signature = oldAppKey + timestamp + nonce + secret;
+            string signature = appKey + timestamp + nonce + secret;
 
             using System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
-            // The text is turned into bytes with the system's default ANSI code page before
+            // The text is turned into bytes with Encoding.Default, which is UTF-8 on .NET, before
             // hashing.
             byte[] sourceByte = System.Text.Encoding.Default.GetBytes(signature);
             byte[] signatureByte = md5.ComputeHash(sourceByte);
@@ -224,7 +224,7 @@ namespace WebAPI
             // The timestamp and nonce travel in clear so the receiver can recompute the signature.
             headers["Timestamp"] = timestamp;
             headers["Nonce"] = nonce;
-            headers["AppKey"] = oldAppKey;
+            headers["AppKey"] = appKey;
             headers["Signature"] = signature;
 
             return headers;
