@@ -22,10 +22,6 @@ namespace Model
 		/// 1.5 between 1 and 2.
 		/// </summary>
 		private decimal _c_sortid;
-		/// <summary>
-		/// Its property is declared later, apart from the others; the position has no effect on the
-		/// data.
-		/// </summary>
 		private int _c_assistantsortid;
 		private string _c_text;
 		private string _c_options;
